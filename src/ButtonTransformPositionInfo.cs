@@ -1,0 +1,8 @@
+using UnityEngine;
+
+internal class ButtonTransformPositionInfo
+{
+    public Transform transform;
+    public int Index;
+    public bool? IsBelow;
+}

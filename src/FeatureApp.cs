@@ -1,0 +1,64 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using UnityEngine;
+
+public class FeatureApp : MonoBehaviour
+{
+    [SerializeField]
+    GameObject FeatText;
+    [SerializeField]
+    string GameID;
+    string HitUrl = string.Empty;
+    void Start()
+    {
+        FetchDetails();
+        InvokeRepeating("FetchDetails", 30, 30);
+    }
+
+    IEnumerator Fetcher(FeaturedGameModel url)
+    {
+        WWW www = new WWW(url.ImageUrl);    // using WWW method 
+
+        yield return www;
+
+        if (www.texture == null)
+        {
+            Debug.Log("warr gya");
+            yield break;
+        }
+
+        GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector3(0, 0, 0));
+        HitUrl = url.HitUrl;
+        FeatText.SetActive(true);
+    }
+    public void FetchDetails()
+    {
+        try
+        {
+            using (WebClient client = new WebClient())
+            {
+                string data = client.DownloadString("http://featured.example/DataServer/FeaturedGame?gm=" + GameID);
+                FeaturedGameModel Model = JsonConvert.DeserializeObject<FeaturedGameModel>(data);
+                StartCoroutine("Fetcher", Model);
+            }
+
+        }
+        catch (Exception ex)
+        {
+            Debug.Log("An exception occurred while fetching the details.");
+            gameObject.SetActive(false);
+        }
+    }
+
+    public void OnMouseDown()
+    {
+        if (HitUrl == string.Empty) return;
+        Uri target;
+        if (!Uri.TryCreate(HitUrl, UriKind.Absolute, out target)) return;
+        if (target.Scheme != Uri.UriSchemeHttp && target.Scheme != Uri.UriSchemeHttps) return;
+        Application.OpenURL(target.AbsoluteUri);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FeaturedGameModel
+{
+    public string HitUrl;
+    public string ImageUrl;
+}
