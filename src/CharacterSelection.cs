@@ -45,8 +45,6 @@ public class CharacterSelection : MonoBehaviour {
     {
         stars = 1000;
 
-        PlayerPrefs.DeleteAll();
-
         // solution for same toggle issue.
         // if the instance of this current object is missing
         if (instance == null)
@@ -218,10 +216,9 @@ public class CharacterSelection : MonoBehaviour {
 			// hide button, show select button;
 			SelectButton.SetActive (true);
 			unlockButton.SetActive (false);
-		} else if (stars > 250) {
+		} else if (stars >= 250) {
 
-			// The test is strictly greater than 250, so a balance of exactly 250 cannot buy; stars
-			// are not written to PlayerPrefs.
+			// A balance of exactly 250 can buy; stars are not written to PlayerPrefs.
 			stars -= 250;
 
 			 characterBought (current);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PuzzelGame : MonoBehaviour
 {
     [SerializeField] private GameObject emptyblock;
-    private GameObject[,] blocks = new GameObject[5, 3];
+    private GameObject[,] blocks = new GameObject[3, 5];
 
 
     private void Start()
