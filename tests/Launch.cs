@@ -27,6 +27,8 @@ public sealed class Launch : IDisposable
         StartServer();
         Data = data ?? NewData();
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Data);
+        foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+            UnityEngine.Object.Destroy(t.gameObject);
         foreach (Assembly assembly in new[] { typeof(GameManager).Assembly, typeof(GameObject).Assembly, typeof(Host).Assembly })
             foreach (Type type in assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
             {
