@@ -86,11 +86,6 @@ namespace UnityEngine
             bools[name] = value;
         }
 
-        public bool GetBool(string name)
-        {
-            return bools.TryGetValue(name, out bool value) && value;
-        }
-
         public void SetTrigger(string name)
         {
             triggers.Add(name);
@@ -175,11 +170,9 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100)
         {
-            return new Sprite { texture = texture, name = texture.name };
+            return new Sprite { name = texture.name };
         }
 
         internal static Sprite FromFile(string path)

@@ -314,7 +314,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } }
         public Transform root { get { return parent == null ? this : parent.root; } }
-        public int childCount { get { return children.Count; } }
         public Vector3 forward { get { return Vector3.forward; } }
 
         /// <summary>World position; parents only offset it (their rotation and scale are not applied).</summary>
