@@ -14,7 +14,7 @@ using UnityEngine.Video;
 
 public static class Scenes
 {
-    public static readonly string[] Categories = { "Headgears", "Hairs", "Faces", "Chests", "Shirts", "Gloves", "Belts", "Pants", "Boots", "Skin", "Capes" };
+    static readonly string[] Categories = { "Headgears", "Hairs", "Faces", "Chests", "Shirts", "Gloves", "Belts", "Pants", "Boots", "Skin", "Capes" };
 
     public static void Build(string scene)
     {
