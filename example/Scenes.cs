@@ -81,6 +81,17 @@ public static class Scenes
         camera.AddComponent<Camera>();
     }
 
+    /// <summary>What MainScene makes once and keeps across loads (DontDestroyOnLoad); a scene started
+    /// directly has it too, as for a player who came from the menu.</summary>
+    static void KeptAcrossLoads()
+    {
+        if (AdManager.AdController == null)
+        {
+            Obj("SaveAdsPrefs").AddComponent<SaveAdsPrefs>();
+            Obj("AdManager").AddComponent<AdManager>();
+        }
+    }
+
     static void Splash()
     {
         GameObject video = Obj("SplashVideo");
@@ -98,11 +109,7 @@ public static class Scenes
     {
         MainCamera();
         Obj("EventSystem").AddComponent<EventSystem>();
-        if (AdManager.AdController == null)
-        {
-            Obj("SaveAdsPrefs").AddComponent<SaveAdsPrefs>();
-            Obj("AdManager").AddComponent<AdManager>();
-        }
+        KeptAcrossLoads();
         Label("Text");
         GameObject feature = Clickable("FeatureApp");
         feature.AddComponent<SpriteRenderer>();
@@ -229,6 +236,7 @@ public static class Scenes
     static void FlyingHero()
     {
         MainCamera();
+        KeptAcrossLoads();
         Obj("GameManager").AddComponent<AudioSource>();
         GameObject sound = Obj("SoundManager");
         sound.AddComponent<AudioSource>();
@@ -318,7 +326,7 @@ public static class Scenes
 
         UiButton("Play", selection, () => selection.SetActive(false), () => gamePlay.SetActive(true), environments.checkDisabledEnviornments, soundManager.GamePlaySound);
         UiButton("Tap", gamePlay, input.InputChecker, ui.GetSuperHeroFly);
-        UiButton("Retry", gameOver, () => gameOver.SetActive(false), () => gamePlay.SetActive(true), ui.ResetStats, ui.ResetPosition, input.timereseter);
+        UiButton("Retry", gameOver, () => gameOver.SetActive(false), () => gamePlay.SetActive(true), ui.ResetPosition, input.timereseter);
         UiButton("Reload", gameOver, ui.ReloadLevel);
         UiButton("BackButton", selection, ui.BackButton);
         UiButton("Quit", quitDialogue, ui.Quit);

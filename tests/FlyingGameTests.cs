@@ -23,7 +23,13 @@ public class FlyingGameTests
             Assert.Equal(12, PlayerPrefs.GetInt("HighScore"));
             Assert.Equal("12m", Launch.Find<Text>("GameOverScore").text);
 
-            game.Do("click Retry", "click Tap", "wait 16");
+            game.Do("click Retry", "click Tap", "click Tap", "click Tap");
+            Assert.False(Launch.Shown("GameOverScreen"));
+            Assert.Equal("03KM", Launch.Find<Text>("Score").text);
+            game.Do("wait 14.5");
+            Assert.False(Launch.Shown("GameOverScreen"));
+            game.Do("wait 0.5");
+            Assert.Equal("03m", Launch.Find<Text>("GameOverScore").text);
             Assert.Equal(12, PlayerPrefs.GetInt("HighScore"));
             Assert.Equal(2, new DataCentre().LoadGameSetting(20).Coins);
         }
