@@ -24,6 +24,8 @@ public class PuzzelGame : MonoBehaviour
             Vector2Int targetcoord = emptyblock.GetComponent<Blocks>().Coord;
             emptyblock.GetComponent<Blocks>().Coord = block.GetComponent<Blocks>().Coord;
             block.GetComponent<Blocks>().Coord = targetcoord;
+            blocks[targetcoord.x, targetcoord.y] = block;
+            blocks[emptyblock.GetComponent<Blocks>().Coord.x, emptyblock.GetComponent<Blocks>().Coord.y] = emptyblock;
 
             Vector2 targetposition = emptyblock.transform.position;
             emptyblock.transform.position = block.transform.position;

@@ -21,7 +21,10 @@ public class PuzzleAndEffectsTests
         {
             game.Do("wait 1");
             Assert.DoesNotContain("Exception", game.Output);
-            Assert.NotEqual(new Vector3(4, 0, 0), Block("Empty").transform.position);
+            Blocks[] blocks = Object.FindObjectsOfType<Blocks>();
+            Assert.Equal(15, blocks.Select(b => b.Coord).Where(c => c.x >= 0 && c.x < 3 && c.y >= 0 && c.y < 5).Distinct().Count());
+            foreach (Blocks block in blocks)
+                Assert.Equal(new Vector3(2 * block.Coord.x, 2 * block.Coord.y, 0), block.transform.position);
         }
     }
 
