@@ -4,7 +4,7 @@
 # the server when the example ends. Arguments go to the example (the scene to start with).
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build -v q --nologo SuperHeroes.slnx >/dev/null
+dotnet build -v q --nologo Game.slnx >/dev/null
 dotnet stubs/AdServer/bin/Debug/net10.0/AdServer.dll --urls http://127.0.0.1:5080 >/dev/null 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT

@@ -49,7 +49,7 @@ public sealed class Launch : IDisposable
 
     public static string NewData()
     {
-        return Directory.CreateTempSubdirectory("superheroes").FullName;
+        return Directory.CreateTempSubdirectory("herogame").FullName;
     }
 
     public string Output { get { return output.ToString(); } }
