@@ -77,7 +77,8 @@ public class AdManager : MonoBehaviour {
         {
             PriorityList = SaveAdsPrefs.AdsPriorityController.Load();
 
-            RequestBanner();
+            if (PriorityList != null)
+                RequestBanner();
         }
         
     }
@@ -92,6 +93,8 @@ public class AdManager : MonoBehaviour {
     }
     public void RequestAdMobBanner()
     {
+        if (bannerView != null)
+            bannerView.Destroy();
         bannerView = new BannerView(AdMobBannerKey,  AdSize.Banner, AdPosition.Bottom);
         bannerView.OnAdLoaded += HandleOnAdMobBannerLoaded;
         bannerView.OnAdFailedToLoad += HandleOnAdMobBannerFailedToLoad;
@@ -206,6 +209,8 @@ public class AdManager : MonoBehaviour {
 
     public void RequestAdMobInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(AdMobKeyInterstitial);
         interstitial.OnAdLoaded += HandleOnAdMobBannerLoaded;
         interstitial.OnAdFailedToLoad += HandleOnAdMobInterstialFailedToLoad;
@@ -246,7 +251,7 @@ public class AdManager : MonoBehaviour {
    
     public void HandleOnAdMobInterstialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        RequestAdMobInterstitial();
+        Invoke("RequestAdMobInterstitial", 30);
     }
 
     public void RequestUnityInterstitial()
@@ -471,6 +476,8 @@ public class AdManager : MonoBehaviour {
 
     public void GetAdsPriority(int RequiredPriority)
     {
+        if (PriorityList == null)
+            return;
         for(int i = 0; i < PriorityList.Count; i++)
         {
             if (PriorityList[i].Priority == RequiredPriority)

@@ -29,6 +29,7 @@ public class CharacterImageSaver : MonoBehaviour
             renderResult.ReadPixels(rect, 0, 0);
 
             byte[] byteArray = renderResult.EncodeToPNG();
+            Destroy(renderResult);
             File.WriteAllBytes(Application.persistentDataPath + "/_CharacterImage_" + PlayerPrefs.GetInt(PrefKeys.SlotsPref) + ".png", byteArray);
             Debug.Log("Saved");
 

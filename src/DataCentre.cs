@@ -23,7 +23,7 @@ public class DataCentre
         if (File.Exists(Application.persistentDataPath + "/" + path))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + path, FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + path, FileMode.Open);
 
             SuperHeroDetail info = (SuperHeroDetail)bf.Deserialize(file);
             file.Close();
@@ -39,7 +39,7 @@ public class DataCentre
         if (File.Exists(Application.persistentDataPath + "/" + path))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + path, FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + path, FileMode.Open);
 
             GameSettings info = (GameSettings)bf.Deserialize(file);
             file.Close();
@@ -59,7 +59,7 @@ public class DataCentre
         string path = GetAppropriatePath(code);
 
         BinaryFormatter bf = new BinaryFormatter();
-        FileStream file = File.Create(Application.persistentDataPath + "/" + path);
+        using FileStream file = File.Create(Application.persistentDataPath + "/" + path);
         bf.Serialize(file, info);
         file.Close();
     }
@@ -69,7 +69,7 @@ public class DataCentre
         string path = GetAppropriatePath(code);
 
         BinaryFormatter bf = new BinaryFormatter();
-        FileStream file = File.Create(Application.persistentDataPath + "/" + path);
+        using FileStream file = File.Create(Application.persistentDataPath + "/" + path);
         bf.Serialize(file, info);
         file.Close();
     }

@@ -12,6 +12,7 @@ public class FeatureApp : MonoBehaviour
     [SerializeField]
     string GameID;
     string HitUrl = string.Empty;
+    Sprite fetched;
     void Start()
     {
         FetchDetails();
@@ -24,23 +25,30 @@ public class FeatureApp : MonoBehaviour
 
         yield return www;
 
-        if (www.texture == null)
+        Texture2D texture = www.texture;    // each read of www.texture makes a new texture
+        if (texture == null)
         {
             Debug.Log("warr gya");
             yield break;
         }
 
-        GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector3(0, 0, 0));
+        if (fetched != null)
+        {
+            Destroy(fetched.texture);
+            Destroy(fetched);
+        }
+        fetched = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector3(0, 0, 0));
+        GetComponent<SpriteRenderer>().sprite = fetched;
         HitUrl = url.HitUrl;
         FeatText.SetActive(true);
     }
-    public void FetchDetails()
+    public async void FetchDetails()
     {
         try
         {
             using (WebClient client = new WebClient())
             {
-                string data = client.DownloadString("http://featured.example/DataServer/FeaturedGame?gm=" + GameID);
+                string data = await client.DownloadStringTaskAsync("http://featured.example/DataServer/FeaturedGame?gm=" + GameID);
                 FeaturedGameModel Model = JsonConvert.DeserializeObject<FeaturedGameModel>(data);
                 StartCoroutine("Fetcher", Model);
             }

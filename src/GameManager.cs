@@ -115,6 +115,8 @@ public class GameManager : Singleton<GameManager>
 
     public void MyDataBankLoaded(bool isLoaded, DataBank databank)
     {
+        if (!isLoaded)
+            return;
         Singleton<GameManager>.instance._db = databank;
         Debug.Log("Data Bank Loaded Finally");
         _gsm.ReadGameStateFirstTime();
@@ -125,6 +127,8 @@ public class GameManager : Singleton<GameManager>
 
     public void MyGameStateLoaded(bool isLoaded, GameStates gameState)
     {
+        if (!isLoaded)
+            return;
         Singleton<GameManager>.instance._gs = gameState;
         Debug.Log("GameStateLoaded !!");
         isGameStateLoaded = true;
@@ -156,7 +160,7 @@ public class GameManager : Singleton<GameManager>
         HP_CURRENT_LEVEL_TEXT.text = Singleton<GameManager>.instance.currentLevelSelected.minionHP.ToString();
 
         if(!Singleton<GameManager>.instance._gs.AllLevelCompleted)
-            CURRENT_LEVEL_TEXT.text = "00" + int.Parse(Mathf.Ceil(Singleton<GameManager>.instance._gs.gameLevel / 10f).ToString());
+            CURRENT_LEVEL_TEXT.text = int.Parse(Mathf.Ceil(Singleton<GameManager>.instance._gs.gameLevel / 10f).ToString()).ToString("000");
         else
             CURRENT_LEVEL_TEXT.text = "0" + 11;
        

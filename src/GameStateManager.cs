@@ -96,6 +96,7 @@ public class GameStateManager : MonoBehaviour {
         else
         {
             Debug.Log("ERROR: " + www.error);
+            gameStateLoaded(false, null);
         }
 
         yield return null;
@@ -217,6 +218,7 @@ public class GameStateManager : MonoBehaviour {
         else
         {
             Debug.Log("ERROR: " + www.error);
+            gameStateLoaded(false, null);
         }
 
         yield return null;

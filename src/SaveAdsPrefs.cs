@@ -21,7 +21,7 @@ public class SaveAdsPrefs : MonoBehaviour
     }
 
     #region Saving And Loading
-    public void Save()
+    public async void Save()
     {
         try
         {
@@ -29,12 +29,12 @@ public class SaveAdsPrefs : MonoBehaviour
             {
                 List<AdsRetrieval> RetrievedValues = Load();
                 string data = string.Empty;
-                if (RetrievedValues == null)
+                if (RetrievedValues == null || RetrievedValues.Count == 0)
                 {
-                    data = client.DownloadString("http://ads.example/API/AdsInfo?lu=&gm=15");
+                    data = await client.DownloadStringTaskAsync("http://ads.example/API/AdsInfo?lu=&gm=15");
                 }
                 else {
-                   data = client.DownloadString("http://ads.example/API/AdsInfo?lu=" + RetrievedValues[0].LastUpdate + "&gm=15");
+                   data = await client.DownloadStringTaskAsync("http://ads.example/API/AdsInfo?lu=" + RetrievedValues[0].LastUpdate + "&gm=15");
                 }
                 if (data != null)
                 {

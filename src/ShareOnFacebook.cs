@@ -53,7 +53,7 @@ public class ShareOnFacebook : MonoBehaviour {
 	public static void Tlumbr(string url, string name){
 		Application.OpenURL(TLUMBR_ADDRESS +
 			"?source=" + WWW.EscapeURL(url) +
-			"&caption="+  name +
+			"&caption="+  WWW.EscapeURL(name) +
 			"&click_thru=" + WWW.EscapeURL(ORIGNAL_REFER));
 	}
 

@@ -20,6 +20,7 @@ public class SoundManager : MonoBehaviour
         if (instance != null && instance != this)
         {
             Destroy(gameObject);
+            return;
         }
         instance = this;
 

@@ -47,6 +47,7 @@ public class UIController : MonoBehaviour{
         else
         {
             Coins.text = "0";
+            SelectionScreenCoins.text = "0";
         }
         if (SelectionScreen.activeInHierarchy && Input.GetKey(KeyCode.Escape))
         {

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the AdMob SDK (GoogleMobileAds.Api): no ad network is reached. A load succeeds at
- * once and raises OnAdLoaded; a loaded ad is ready until shown; Show prints what was shown; a
- * rewarded video that is shown pays its reward (OnAdRewarded).
+ * once and raises OnAdLoaded; a loaded ad is ready until shown or destroyed; Show prints what was
+ * shown; a rewarded video that is shown pays its reward (OnAdRewarded).
  */
 using System;
 
@@ -70,6 +70,11 @@ namespace GoogleMobileAds.Api
         {
             return loaded;
         }
+
+        public virtual void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     /// <summary>A shown banner stays on screen; showing another at the same place changes nothing
@@ -87,6 +92,13 @@ namespace GoogleMobileAds.Api
             if (loaded && !onScreen)
                 Console.WriteLine("AdMob banner shown");
             onScreen |= loaded;
+        }
+
+        /// <summary>A destroyed banner leaves the screen.</summary>
+        public override void Destroy()
+        {
+            base.Destroy();
+            onScreen = false;
         }
     }
 

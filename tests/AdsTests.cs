@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,7 +12,7 @@ public class AdsTests
     {
         using (var game = new Launch("MainScene"))
         {
-            game.Do("click WatchAD");
+            game.Do("wait 1", "click WatchAD");
             Assert.Contains("AdMob rewarded video shown", game.Output);
             Assert.Equal(10, new DataCentre().LoadGameSetting(20).Coins);
             Assert.Equal("10", Launch.Find<Text>("Text").text);
@@ -25,11 +26,40 @@ public class AdsTests
     {
         using (var game = new Launch("MainScene"))
         {
+            game.Do("wait 1");
             List<AdsRetrieval> cached = SaveAdsPrefs.AdsPriorityController.Load();
             Assert.Equal(new[] { "Admob", "Unity", "Audience Network" }, cached.ConvertAll(ad => ad.AdName));
             Assert.True(File.Exists(Path.Combine(game.Data, "AdsPrefs.data")));
             Assert.Equal(3, AdManager.AdController.PriorityList.Count);
             Assert.Contains("AdMob banner shown", game.Output);
+        }
+    }
+
+    [Fact]
+    public void AnEmptyCachedListIsFetchedAgainAndNoBannerWaitsForAMissingOne()
+    {
+        string data = Launch.NewData();
+        File.WriteAllText(Path.Combine(data, "AdsPrefs.data"), "[]");
+        using (var game = new Launch("MainScene", data))
+        {
+            game.Do("wait 1");
+            Assert.Equal(3, SaveAdsPrefs.AdsPriorityController.Load().Count);
+        }
+
+        IWebProxy proxy = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+        try
+        {
+            using (var game = new Launch("MainScene"))
+            {
+                game.Do("wait 1");
+                Assert.Null(AdManager.AdController.PriorityList);
+                Assert.DoesNotContain("AdMob banner shown", game.Output);
+            }
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = proxy;
         }
     }
 
@@ -58,7 +88,11 @@ public class AdsTests
         using (var game = new Launch("MainScene"))
         {
             Assert.True(Launch.Shown("FeatText"));
-            Assert.NotNull(Launch.Find<SpriteRenderer>("FeatureApp").sprite);
+            Sprite first = Launch.Find<SpriteRenderer>("FeatureApp").sprite;
+            Assert.NotNull(first);
+            game.Do("wait 31");
+            Assert.True(first == null, "the sprite of the last fetch is destroyed");
+            Assert.True(Launch.Find<SpriteRenderer>("FeatureApp").sprite != null);
             game.Do("click FeatureApp");
             Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.featured", game.Output);
 

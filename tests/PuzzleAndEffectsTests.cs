@@ -61,14 +61,14 @@ public class PuzzleAndEffectsTests
         {
             ShareOnFacebook.facebook("http://game.example/hero?id=1&x=a b");
             ShareOnFacebook.Twitter("http://game.example/h");
-            ShareOnFacebook.Tlumbr("http://game.example/h.png", "My hero");
+            ShareOnFacebook.Tlumbr("http://game.example/h.png", "My hero & me");
             ShareOnFacebook.Pintrest("http://game.example/h.png");
             ShareOnFacebook.Instagram("http://game.example/i");
             Assert.Equal(new[]
             {
                 "OpenURL: https://www.facebook.com/sharer/sharer.php?u=http%3a%2f%2fgame.example%2fhero%3fid%3d1%26x%3da+b",
                 "OpenURL: http://twitter.com/intent/tweet?text=http%3a%2f%2fgame.example%2fh&original_referer=http%3a%2f%2fwww.sharedgame.example&lang=en",
-                "OpenURL: https://www.tumblr.com/share/photo?source=http%3a%2f%2fgame.example%2fh.png&caption=My hero&click_thru=http%3a%2f%2fwww.sharedgame.example",
+                "OpenURL: https://www.tumblr.com/share/photo?source=http%3a%2f%2fgame.example%2fh.png&caption=My+hero+%26+me&click_thru=http%3a%2f%2fwww.sharedgame.example",
                 "OpenURL: http://www.pinterest.com/pin/create/button/?media=http%3a%2f%2fgame.example%2fh.png",
                 "OpenURL: http://twitter.com/intent/tweet?text=http%3a%2f%2fgame.example%2fi&original_referer=http%3a%2f%2fwww.sharedgame.example&lang=en",
             }, game.Output.Split('\n').Where(l => l.StartsWith("OpenURL")));

@@ -60,6 +60,26 @@ public class TapGameTests
     }
 
     [Fact]
+    public void AMissingFileIsReportedAsNotLoaded()
+    {
+        string data = Launch.NewData();
+        using (var game = new Launch("TapSuperHero", data))
+            game.Do("wait 1");
+        File.Delete(Path.Combine(data, "DataBank.txt"));
+        File.Delete(Path.Combine(data, "GameState.txt"));
+        using (var game = new Launch("TapSuperHero", data))
+        {
+            game.Do("wait 1");
+            var loaded = new System.Collections.Generic.List<bool>();
+            GameStateManager files = Launch.Find<GameStateManager>("GameManager");
+            files.ReadDataBank((isLoaded, bank) => loaded.Add(isLoaded));
+            files.ReadGameState((isLoaded, state) => loaded.Add(isLoaded));
+            game.Do("wait 1");
+            Assert.Equal(new[] { false, false }, loaded);
+        }
+    }
+
+    [Fact]
     public void TheStateIsWrittenOnQuitAndReadBackWithoutCopying()
     {
         string data = Launch.NewData();

@@ -170,9 +170,11 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+        public Texture2D texture { get; private set; }
+
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100)
         {
-            return new Sprite { name = texture.name };
+            return new Sprite { texture = texture, name = texture.name };
         }
 
         internal static Sprite FromFile(string path)

@@ -49,6 +49,8 @@ namespace UnityEngine
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
+            else if (!(obj is null || obj is Component))
+                obj.destroyed = true;
         }
 
         public static void DontDestroyOnLoad(Object target)
