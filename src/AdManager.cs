@@ -390,7 +390,6 @@ public class AdManager : MonoBehaviour {
 
 
 
-        SessionData.GameSession.Settings.Ads = SessionData.GameSession.Settings.Ads;
 
         var saver = new DataCentre();
         saver.SaveGameSetting(20, SessionData.GameSession.Settings);
@@ -439,7 +438,6 @@ public class AdManager : MonoBehaviour {
 
 
 
-            SessionData.GameSession.Settings.Ads = SessionData.GameSession.Settings.Ads;
 
             var saver = new DataCentre();
             saver.SaveGameSetting(20, SessionData.GameSession.Settings);

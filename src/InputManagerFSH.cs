@@ -76,7 +76,6 @@ public class InputManagerFSH : MonoBehaviour {
 				GamePlay.SetActive (false);
                 GameOverScreen.SetActive(true);
                 SessionData.GameSession.Settings.Coins+= Score/ 5;
-                SessionData.GameSession.Settings.Ads = SessionData.GameSession.Settings.Ads;
                 DataCentre PD = new DataCentre();
                 PD.SaveGameSetting(20, SessionData.GameSession.Settings);
                 if (HighScore < Score) {

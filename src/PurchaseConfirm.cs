@@ -16,7 +16,6 @@ public class PurchaseConfirm : MonoBehaviour {
             if (SessionData.GameSession.Settings.Coins >= int.Parse(ProductID)) 
             {
                 SessionData.GameSession.Settings.Coins -= int.Parse(ProductID);
-                SessionData.GameSession.Settings.Ads = SessionData.GameSession.Settings.Ads;
                 DataCentre PD = new DataCentre();
                 PD.SaveGameSetting(20, SessionData.GameSession.Settings);
                 GameObject.Find("Text").GetComponent<Text>().text = SessionData.GameSession.Settings.Coins.ToString();
