@@ -18,7 +18,7 @@ public class CharacterImageSaver : MonoBehaviour
     {
         if (TakeScreenShotOnNextFrame)
         {
-            Debug.Log(Application.persistentDataPath.ToString());
+            Debug.Log(Application.persistentDataPath);
 
             TakeScreenShotOnNextFrame = false;
            

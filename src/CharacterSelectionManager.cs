@@ -83,40 +83,38 @@ using UnityEngine.UI;
             for (int t = 0; t <= 3; t++) {
                 Instantiate(AsteroidPrefabs[t], AsteroidPos[t], Quaternion.identity);
             }
-            int currentpointanother = currentpoint;
-
-            if ((currentpointanother > -1) && (currentpointanother < 5)) {
-                Debug.Log(env[currentpointanother]);
-                if (env[currentpointanother].IsUnlocked) {
-                    if (env[currentpointanother].EnviornmentId == 1) {
+            if ((currentpoint > -1) && (currentpoint < 5)) {
+                Debug.Log(env[currentpoint]);
+                if (env[currentpoint].IsUnlocked) {
+                    if (env[currentpoint].EnviornmentId == 1) {
                         Enviornment1.SetActive(true);
                         Enviornment2.SetActive(false);
                         Enviornment3.SetActive(false);
                         Enviornment4.SetActive(false);
                         Enviornment5.SetActive(false);
                     }
-                    if (env[currentpointanother].EnviornmentId == 2) {
+                    if (env[currentpoint].EnviornmentId == 2) {
                         Enviornment2.SetActive(true);
                         Enviornment1.SetActive(false);
                         Enviornment3.SetActive(false);
                         Enviornment4.SetActive(false);
                         Enviornment5.SetActive(false);
                     }
-                    if (env[currentpointanother].EnviornmentId == 3) {
+                    if (env[currentpoint].EnviornmentId == 3) {
                         Enviornment2.SetActive(false);
                         Enviornment1.SetActive(false);
                         Enviornment3.SetActive(true);
                         Enviornment4.SetActive(false);
                         Enviornment5.SetActive(false);
                     }
-                    if (env[currentpointanother].EnviornmentId == 4) {
+                    if (env[currentpoint].EnviornmentId == 4) {
                         Enviornment1.SetActive(false);
                         Enviornment2.SetActive(false);
                         Enviornment3.SetActive(false);
                         Enviornment4.SetActive(true);
                         Enviornment5.SetActive(false);
                     }
-                    if (env[currentpointanother].EnviornmentId == 5) {
+                    if (env[currentpoint].EnviornmentId == 5) {
                         Enviornment1.SetActive(false);
                         Enviornment2.SetActive(false);
                         Enviornment3.SetActive(false);

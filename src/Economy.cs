@@ -29,8 +29,7 @@ public class Economy {
 
      public int getcoins() {
 
-         int coins = PlayerPrefs.GetInt("coins");
-         return coins;
+         return PlayerPrefs.GetInt("coins");
 
      }
 

@@ -59,8 +59,7 @@ public class SaveAdsPrefs : MonoBehaviour
             try
             {
                 string json = File.ReadAllText(filePath);
-                List<AdsRetrieval> returner = JsonConvert.DeserializeObject<List<AdsRetrieval>>(json);
-                return returner;
+                return JsonConvert.DeserializeObject<List<AdsRetrieval>>(json);
             }
             catch (Exception)
             {
