@@ -44,8 +44,8 @@ public class CharacterImageSaver : MonoBehaviour
         TakeScreenShotOnNextFrame = true;
     }
 
-    public static void TakeScreenShot(int wi, int hei)
+    public static void TakeScreenShot(int width, int height)
     {
-        instance.TakeCharacterImage(wi, hei);
+        instance.TakeCharacterImage(width, height);
     }
 }

@@ -36,7 +36,7 @@ public class CharacterSelection : MonoBehaviour {
 	/// Static, so it is shared by every instance and survives scene loads; it stays within 0 to 4,
 	/// so Backgrounds needs at least five sprites.
 	/// </summary>
-	private static int i = 0;
+	private static int backgroundIndex = 0;
 
     // instance variable 
 
@@ -248,28 +248,28 @@ public class CharacterSelection : MonoBehaviour {
 	// <------------ BACKGROUND SWITCH  ------------>
 	public void NextBackground()
 	{
-		i++;
+		backgroundIndex++;
 
 		// Wrapping after 4 cycles the five backgrounds, for example 4 → 0.
-		if (i > 4) {
+		if (backgroundIndex > 4) {
 
-			i = 0;
+			backgroundIndex = 0;
 
 		}
 			
 		
-		Background.GetComponent<SpriteRenderer>().sprite = Backgrounds [i];
+		Background.GetComponent<SpriteRenderer>().sprite = Backgrounds [backgroundIndex];
 	}
 
 	public void PreviousBackground()
 	{
-		i--;
+		backgroundIndex--;
 
-		if (i < 0)
+		if (backgroundIndex < 0)
 		{
-			i = 4;
+			backgroundIndex = 4;
 		}
-		Background.GetComponent<SpriteRenderer> ().sprite = Backgrounds [i];
+		Background.GetComponent<SpriteRenderer> ().sprite = Backgrounds [backgroundIndex];
 
 	}
 

@@ -22,7 +22,7 @@ using UnityEngine.UI;
         public Text Price;
         public GameObject Enviornment1, Enviornment2, Enviornment3, Enviornment4, Enviornment5;
         public static int currentpoint;
-        static int i = 0;
+        static int envIndex = 0;
         public Vector3[] AsteroidPos;
         public GameObject[] AsteroidPrefabs;
         // Use this for initialization
@@ -42,39 +42,39 @@ using UnityEngine.UI;
         }
 
         public void NextEnviornment() {
-        if (i < 5) {
-            i++;
-            if (i > 4) {
-                i = 0;
+        if (envIndex < 5) {
+            envIndex++;
+            if (envIndex > 4) {
+                envIndex = 0;
             }
-            UICharacterImage.GetComponent<Image>().sprite = env[i].Character;
-            UIBackgroundImage.GetComponent<Image>().sprite = env[i].Background;
+            UICharacterImage.GetComponent<Image>().sprite = env[envIndex].Character;
+            UIBackgroundImage.GetComponent<Image>().sprite = env[envIndex].Background;
 
-            if (env[i].price != 0) {
-                Price.text = env[i].price.ToString();
+            if (env[envIndex].price != 0) {
+                Price.text = env[envIndex].price.ToString();
             } else {
                 Price.text = "Free";
             }
-            currentpoint = i;
+            currentpoint = envIndex;
             Debug.Log("Current point next" + currentpoint);
         }
     }
 
         public void BackEnviornment() {
 
-        if (i >= 0) {
-            --i;
-            if (i < 0) {
-                i = 4;
+        if (envIndex >= 0) {
+            --envIndex;
+            if (envIndex < 0) {
+                envIndex = 4;
             }
-            UICharacterImage.GetComponent<Image>().sprite = env[i].Character;
-            UIBackgroundImage.GetComponent<Image>().sprite = env[i].Background;
-            if (env[i].price != 0) {
-                Price.text = env[i].price.ToString();
+            UICharacterImage.GetComponent<Image>().sprite = env[envIndex].Character;
+            UIBackgroundImage.GetComponent<Image>().sprite = env[envIndex].Background;
+            if (env[envIndex].price != 0) {
+                Price.text = env[envIndex].price.ToString();
             } else {
                 Price.text = "Free";
             }
-            currentpoint = i;
+            currentpoint = envIndex;
             Debug.Log("Current point back" + currentpoint);
         }
     }

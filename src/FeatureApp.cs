@@ -19,9 +19,9 @@ public class FeatureApp : MonoBehaviour
         InvokeRepeating("FetchDetails", 30, 30);
     }
 
-    IEnumerator Fetcher(FeaturedGameModel url)
+    IEnumerator Fetcher(FeaturedGameModel model)
     {
-        WWW www = new WWW(url.ImageUrl);    // using WWW method 
+        WWW www = new WWW(model.ImageUrl);    // using WWW method 
 
         yield return www;
 
@@ -39,7 +39,7 @@ public class FeatureApp : MonoBehaviour
         }
         fetched = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector3(0, 0, 0));
         GetComponent<SpriteRenderer>().sprite = fetched;
-        HitUrl = url.HitUrl;
+        HitUrl = model.HitUrl;
         FeatText.SetActive(true);
     }
     public async void FetchDetails()

@@ -81,7 +81,7 @@ public class GameStateManager : MonoBehaviour {
     }
       
 
-    public IEnumerator LoadFromDataBankFile(GameManager.DataBankLoaded gameStateLoaded)
+    public IEnumerator LoadFromDataBankFile(GameManager.DataBankLoaded dataBankLoaded)
     {
         string dbFilePath = Helpers.formatLocalPersistentUrlToRead(GameConstants.DATA_BANK_FILE_NAME);
         Debug.Log(dbFilePath);
@@ -91,12 +91,12 @@ public class GameStateManager : MonoBehaviour {
         {
             Debug.Log("DATA " + www.text);
             //Analyze The Data and put into proper structure
-            LoadDataBank(www.text, gameStateLoaded);
+            LoadDataBank(www.text, dataBankLoaded);
         }
         else
         {
             Debug.Log("ERROR: " + www.error);
-            gameStateLoaded(false, null);
+            dataBankLoaded(false, null);
         }
 
         yield return null;
@@ -205,9 +205,9 @@ public class GameStateManager : MonoBehaviour {
 
     public IEnumerator LoadFromGameStateFile(GameManager.GameStateLoaded gameStateLoaded)
     {
-        string dbFilePath = Helpers.formatLocalPersistentUrlToRead(GameConstants.GAME_STATE_FILE_NAME);
-        Debug.Log(dbFilePath);
-        WWW www = new WWW(dbFilePath);
+        string gsFilePath = Helpers.formatLocalPersistentUrlToRead(GameConstants.GAME_STATE_FILE_NAME);
+        Debug.Log(gsFilePath);
+        WWW www = new WWW(gsFilePath);
         yield return www;
         if (www.error == null)
         {
